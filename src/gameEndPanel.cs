@@ -267,10 +267,10 @@ public int getJudgeStar(int starCollect)
 		if (proportion >=0.2 && proportion < 0.4){
 			winStar = 1;
 		}
-		else if (proportion >= 0.4 && proportion <0.9){
+		else if (proportion >= 0.4 && proportion <0.9f){
 			winStar =2;
 		}
-		else if (proportion >= 0.9 && proportion <=1){
+		else if (proportion >= 0.9f && proportion <=1){
 			winStar = 3;
 		}
 		return winStar;
