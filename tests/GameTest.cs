@@ -56,9 +56,10 @@ public abstract class GameTest : IDisposable
 		return Find(name).GetComponent(typeof(T).Name) as T;
 	}
 
-	// the level loaded as Loading does, and started with a touch
+	// the level loaded as Loading does after Play and the level select, and started with a touch
 	protected static void StartLevel(int level)
 	{
+		MenuControl.isOriginal = true;
 		DataControl.selectedLevelNum = level;
 		EngineHost.Load("Level" + level);
 		Do("wait 0.2", "touch 600 300");
