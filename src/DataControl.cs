@@ -47,7 +47,7 @@ public static class DataControl {
 	}
 	
 	public static bool isLevelOpened(int level){
-		return level>=1 && level<=60 && levelPages[currentPage(level)][(level-1)%15]!='5';
+		return level>=1 && level<=60 && levelStar(level)!='5';
 	}
 	
 	//a level that doesn't exist is left alone
@@ -59,7 +59,7 @@ public static class DataControl {
 	
 	//a level keeps its best rating; true when the new one beats it
 	public static bool setLevelStarAndReturnRecord(int level,char star){
-		if(star>levelPages[currentPage(level)][(level-1)%15]){
+		if(star>levelStar(level)){
 			setLevelStar(level,star);
 			return true;
 		}
@@ -110,6 +110,10 @@ public static class DataControl {
 	//the stars that the selected level holds
 	public static int getCurrentStar(){
 		return levelStars[selectedLevelNum-1];
+	}
+	
+	private static char levelStar(int level){
+		return levelPages[currentPage(level)][(level-1)%15];
 	}
 	
 	private static void storeValue(string key,string value){
