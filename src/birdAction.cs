@@ -121,8 +121,8 @@ public class birdAction : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Starts the dash: fast speed, no hold force, vertical velocity cleared and the sprite's z
-	/// rotation reset to level.
+	/// Starts the dash: fast speed, no hold force, vertical velocity cleared and the sprite turned
+	/// back to level about the pivot.
 	/// </summary>
 	public void changeRocketSpeed()
 	{
@@ -133,6 +133,8 @@ public class birdAction : MonoBehaviour {
 		currentSpeed = fastSpeed;
 		isForceAdded = false;
 		birdBody.velocity=new Vector3(birdBody.velocity.x,0,0);
+		animatedBird.transform.RotateAround(birdPivot.position,Vector3.forward,-currentRotation);
+		currentRotation = 0;
 		Quaternion r = animatedBird.transform.rotation;
 		r.z = 0;
 		animatedBird.transform.rotation = r;

@@ -5,6 +5,8 @@ public class LevelTests : GameTest
 {
 	static Transform Bird { get { return Find("bird").transform; } }
 	static tk2dAnimatedSprite Sprite { get { return Get<tk2dAnimatedSprite>("birdSprite"); } }
+	// the sprite's turn about z, in degrees
+	static float Tilt { get { return 2 * (float)System.Math.Asin(Sprite.transform.rotation.z) * 180 / (float)System.Math.PI; } }
 
 	[Fact]
 	public void TheTutorialTipOnLevelOneGoesOnTheFirstTouch()
@@ -49,7 +51,7 @@ public class LevelTests : GameTest
 		StartLevel(2);
 		birdAction bird = Get<birdAction>("bird");
 		Transform camera = Find("mainCamera").transform;
-		Do("meet cherry1", "meet cherry2", "meet cherry3", "hold 200 100", "wait 1");
+		Do("wait 0.5", "meet cherry1", "meet cherry2", "meet cherry3", "hold 200 100", "wait 1");
 		Assert.True(bird.isRocket);
 		Assert.Equal("angryFly", Sprite.playing);
 		Assert.True(Get<ParticleEmitter>("rushEffect").emit);
@@ -60,6 +62,8 @@ public class LevelTests : GameTest
 		Assert.Equal("fly", Sprite.playing);
 		Do("wait 0.5");
 		Assert.True(Bird.position.x - camera.position.x < gap);
+		// levelled for the dash, the bird tilts down again only to its limit
+		Assert.InRange(Tilt, -32, -30);
 		Do("hold 200 100", "wait 2.5");
 		Assert.False(bird.isRocket);
 		Assert.True(Get<energyControl>("energyControl").isEnergyOff());
