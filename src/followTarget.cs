@@ -70,9 +70,8 @@ public class followTarget : MonoBehaviour {
 
 	public float getCameraMaxX()
 	{
-		// Adds the full view width to the camera's x, so the win check uses the right edge only if
-		// the camera's x is its left edge.
-		return this.transform.position.x+width;
+		// The camera's x is its center, so the right edge is half the view width further.
+		return this.transform.position.x+width/2;
 	}
 
 	public void setCameraStateChase()
@@ -82,7 +81,7 @@ public class followTarget : MonoBehaviour {
 
 	public float getCameraMinX()
 	{
-		return this.transform.position.x;
+		return this.transform.position.x-width/2;
 	}
 
 	private enum CameraState{follow,chase,stop}

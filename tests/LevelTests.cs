@@ -7,6 +7,8 @@ public class LevelTests : GameTest
 	static tk2dAnimatedSprite Sprite { get { return Get<tk2dAnimatedSprite>("birdSprite"); } }
 	// the sprite's turn about z, in degrees
 	static float Tilt { get { return 2 * (float)System.Math.Asin(Sprite.transform.rotation.z) * 180 / (float)System.Math.PI; } }
+	// half the camera's view width
+	static float HalfView { get { Camera camera = Get<Camera>("mainCamera"); return camera.orthographicSize * camera.aspect; } }
 
 	[Fact]
 	public void TheTutorialTipOnLevelOneGoesOnTheFirstTouch()
@@ -128,17 +130,37 @@ public class LevelTests : GameTest
 	{
 		DataControl.setLevelStar(4, '0');
 		StartLevel(4);
-		Do("meet star1", "meet star2", "meet star3", "meet star4", "meet star5", "wait 22");
+		Do("meet star1", "meet star2", "meet star3", "meet star4", "meet star5", "wait 24");
 		Assert.Equal("LEVEL 4 COMPLETED", Get<SpriteText>("levelCompleted").Text);
 		Assert.Equal("X10", Get<SpriteText>("starCollected").Text);
 		Assert.Equal(UIButton.CONTROL_STATE.DISABLED, Get<UIButton>("endStar3").controlState);
 		Assert.True(Get<MeshRenderer>("record").enabled);
+		// the camera stops as its right edge passes the win point
+		Assert.Equal(Get<MeshRenderer>("winSprite").bounds.max.x + 2, Find("mainCamera").transform.position.x + HalfView, 1);
 		Assert.Equal("win", Get<AudioSource>("mainCamera").lastPlayed.name);
 		DataControl.ReadData();
 		Assert.Equal("30", new string(DataControl.LevelPage1, 3, 2));
 		Assert.Equal(new[] { 1, 1, 10 }, new[] { DataControl.smallSkill, DataControl.bigSkill, DataControl.totalStar });
 		Do("tap endNext", "wait 0.1");
 		Assert.Equal("Level5", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TheWormCrawlsFromTheRightEdgeAndStopsBehindTheLeftEdge()
+	{
+		StartLevel(2);
+		Transform worm = Find("worm").transform;
+		Transform camera = Find("mainCamera").transform;
+		for (int frame = 0; frame < 1000 && worm.position.x == 15; frame++)
+			Do("wait 0.025");
+		Assert.InRange(camera.position.x + HalfView, 14.9f, 15.1f);
+		float x = 15;
+		for (int frame = 0; frame < 1000 && worm.position.x != x; frame++)
+		{
+			x = worm.position.x;
+			Do("wait 0.025");
+		}
+		Assert.InRange(camera.position.x - HalfView - x, 3.9f, 4.1f);
 	}
 
 	[Fact]
