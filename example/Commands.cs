@@ -43,6 +43,8 @@ public static class Commands
 				}
 				break;
 			case "escape":
+				// a new press, for one frame
+				Input.keysHeldBefore.Clear();
 				Input.keysHeld.Add(KeyCode.Escape);
 				Frame();
 				Input.keysHeld.Clear();

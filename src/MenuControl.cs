@@ -218,7 +218,7 @@ public class MenuControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {		
-		if(Input.GetKey (KeyCode.Escape)){
+		if(Input.GetKeyDown (KeyCode.Escape)){
 			if(isInLevelSelect){
 				BackToMenu();
 			}else{

@@ -55,6 +55,13 @@ public class MenuTests : GameTest
 		Do("tap Play", "wait 3", "escape", "wait 1");
 		Assert.False(MenuControl.isInLevelSelect);
 		Assert.False(Application.isQuitRequested);
+		// Escape held past the fade back only goes back, and does not quit
+		Do("tap Play", "wait 3");
+		Input.keysHeld.Add(KeyCode.Escape);
+		Do("wait 1");
+		Input.keysHeld.Clear();
+		Assert.False(MenuControl.isInLevelSelect);
+		Assert.False(Application.isQuitRequested);
 		Do("escape");
 		Assert.True(Application.isQuitRequested);
 	}

@@ -96,6 +96,7 @@ namespace UnityEngine
 				}
 			}
 			destroyQueue.Clear();
+			Input.keysHeldBefore = new List<KeyCode>(Input.keysHeld);
 			if (pendingLevel != null)
 				Load(pendingLevel);
 		}

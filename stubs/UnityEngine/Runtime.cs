@@ -21,12 +21,20 @@ namespace UnityEngine
 		// set by the host for the current frame
 		public static Touch[] touches = new Touch[0];
 		public static List<KeyCode> keysHeld = new List<KeyCode>();
+		// the keys held in the frame before, kept by the host
+		public static List<KeyCode> keysHeldBefore = new List<KeyCode>();
 
 		public static int touchCount { get { return touches.Length; } }
 
 		public static bool GetKey(KeyCode key)
 		{
 			return keysHeld.Contains(key);
+		}
+
+		// only in the frame the key goes down
+		public static bool GetKeyDown(KeyCode key)
+		{
+			return keysHeld.Contains(key) && !keysHeldBefore.Contains(key);
 		}
 	}
 
