@@ -218,8 +218,7 @@ public void playWin(int num)
 			// rating on it is never overwritten.
 			if (!DataControl.isLevelOpened(nextLevel)){
 
-				char currentOpenzState ='0';
-				DataControl.setLevelStar(DataControl.selectedLevelNum+1, currentOpenzState);
+				DataControl.setLevelStar(nextLevel, '0');
 			}
 
 			//add skill point to skill counter
@@ -258,9 +257,9 @@ public int getJudgeStar(int starCollect)
 		int levelTotalStars = DataControl.getCurrentStar();
 		int winStar = 0;
 		float proportion = (float)starCollect/(float)levelTotalStars;
-		DataControl.totalStar += (int)starCollect;
+		DataControl.totalStar += starCollect;
 
-		starGet = (int)starCollect;	
+		starGet = starCollect;	
 
 		//storeskillvalue
 		DataControl.storeSkillValue(5);
