@@ -549,7 +549,7 @@ public class MenuControl : MonoBehaviour {
 	
 	public void buyPuff(){
 		if(isStarEnough(6)){
-			changeTotalStar(-6);;
+			changeTotalStar(-6);
 			DataControl.bigSkill++;
 			setSkillCount(2);
 			DataControl.storeSkillValue(2);

@@ -363,7 +363,7 @@ public class gameControl : MonoBehaviour,ItemReaction {
 	private void pauseReaction(Touch touch)
 	{
 		//pause button hit
-		if((pauseButton).HitTest(touch.position)&&isGamePaused==false)
+		if(pauseButton.HitTest(touch.position)&&isGamePaused==false)
 		{
 			isGamePaused = true;
 			Time.timeScale = 0;
@@ -384,7 +384,7 @@ public class gameControl : MonoBehaviour,ItemReaction {
 	private void levelControlToTouch(Touch touch)
 	{
 		//continue button hit
-		if((continueButton).HitTest(touch.position))
+		if(continueButton.HitTest(touch.position))
 		{
 			isGamePaused = false;
 			gameMusic.switchBackMusic(true);
@@ -400,7 +400,7 @@ public class gameControl : MonoBehaviour,ItemReaction {
 			}
 		}
 		//restart button hit
-		if((restartButton).HitTest(touch.position))
+		if(restartButton.HitTest(touch.position))
 		{
 			
 			Time.timeScale = 1;
@@ -409,7 +409,7 @@ public class gameControl : MonoBehaviour,ItemReaction {
 		}
 		
 		//menu button hit
-		if((menueButton).HitTest(touch.position))
+		if(menueButton.HitTest(touch.position))
 		{
 			
 			if(DataControl.isAdRemoved==0)
